@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using BenQGuru.GAIA.BPM.FormFoundation;
+
+using BenQGuru;
+using System.IO;
+
+namespace Benq.Flower.Form.PORFORM1.V1.Common
+{
+    class RuntimeResourceManager : IResourceManager
+    {
+        private static Dictionary<string, Dictionary<string, string>> _resourceRuntime;
+
+        static RuntimeResourceManager()
+        {  
+            _resourceRuntime = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
+            LoadFromFile();
+        }
+
+        public static Dictionary<string, Dictionary<string, string>> Resource
+        {
+            get { return _resourceRuntime; }
+        }
+
+        public void Refresh()
+        {
+            _resourceRuntime.Clear();
+            LoadFromFile();
+        }
+
+        public void Load()
+        {
+            LoadFromFile();
+        }
+
+        private static void LoadFromFile()
+        {
+            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
+            List<string> listLocale = new List<string>();
+            listLocale.Add("zh-CN");
+            listLocale.Add("en-US");
+            listLocale.Add("zh-TW");
+            foreach (string locale in listLocale)
+            {
+                string filePath = Path.Combine(baseDir, @"Views\BPM\Forms\PORFORM1\V1\Res\Localize." + locale + ".xml");
+
+                Dictionary<string, string> dicResource = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                if (File.Exists(filePath))
+                {
+                    dicResource = new ResHelper.XmlResourceReader(filePath).GetResourceDict();
+                    _resourceRuntime.Add(locale, dicResource);
+                }
+            }
+        }
+    }
+}

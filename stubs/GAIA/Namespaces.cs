@@ -1,0 +1,34 @@
+// Part of the GAIA host stand-in: namespaces of the host that the plug-in's files import but whose types
+// they do not call. Each holds one internal marker so that the imports stand.
+namespace BenQGuru { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.AppFrame { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.AppFrame.Message { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.AppFrame.SerialNumberGenerator { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.BPM.Common.Util { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.BPM.DevelopmentHelp.Config.Personnel { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.BPM.DevelopmentHelp.Currency { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.BPM.DevelopmentHelp.DBSchema { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.BPM.DevelopmentHelp.DocControl { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.BPM.DevelopmentHelp.Equip { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.BPM.DevelopmentHelp.FileAttach { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.BPM.DevelopmentHelp.Material { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.BPM.DevelopmentHelp.Message { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.BPM.DevelopmentHelp.MZ { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.BPM.DevelopmentHelp.PE { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.BPM.DevelopmentHelp.Query { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.BPM.DevelopmentHelp.Variant { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.BPM.DevelopmentHelp.WorkFlow { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.Common { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.Exceptions { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.ExternalInterface { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.Kernel { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.Kernel.Constants { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.Kernel.DomainObjects { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.Kernel.Extension { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.Kernel.Services.GAIASequenceService { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.MvcFoundation { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.MvcFoundation.DomainObject { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.ORM { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.SimpleQuery { internal class NamespaceMarker { } }
+namespace BenQGuru.GAIA.Web.Resources.FormResources { internal class NamespaceMarker { } }
+namespace Benq.Flower.DataAccessLayer.ApproveModel { internal class NamespaceMarker { } }

@@ -11,13 +11,13 @@ using Xunit;
 namespace PORFORM1.Tests
 {
     /// <summary>
-    /// A fresh SQLite database for each test, with the form's and the host's tables and one logged-on employee.
+    /// A fresh SQLite database for each test, where the web application's Web.config finds it too, with the form's and the host's tables and one logged-on employee.
     /// </summary>
     internal static class TestDatabase
     {
         public static void Reset()
         {
-            string directory = Path.Combine(Path.GetTempPath(), "porform1-tests");
+            string directory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data");
             Directory.CreateDirectory(directory);
             AppDomain.CurrentDomain.SetData("DataDirectory", directory);
             File.Delete(Path.Combine(directory, "porform1.db"));

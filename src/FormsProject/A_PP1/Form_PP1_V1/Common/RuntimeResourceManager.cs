@@ -42,7 +42,7 @@ namespace Benq.Flower.Form.PORFORM1.V1.Common
             listLocale.Add("zh-TW");
             foreach (string locale in listLocale)
             {
-                string filePath = Path.Combine(baseDir, @"Views\BPM\Forms\PORFORM1\V1\Res\Localize." + locale + ".xml");
+                string filePath = Path.Combine(baseDir, "Views", "BPM", "Forms", "PORFORM1", "V1", "Res", "Localize." + locale + ".xml");
 
                 Dictionary<string, string> dicResource = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                 if (File.Exists(filePath))

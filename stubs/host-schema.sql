@@ -10,6 +10,6 @@ create table portal_column_admin (column_id text, object_type text, approver tex
 create table portal_column_tab (column_id text, tab_id text, tab_name text);
 create table portal_article (article_id text primary key, status text);
 create table form_instance (form_kind text, form_no int, applicant text, filler text, status text, primary key (form_kind, form_no));
-create table form_file (form_kind text, form_no int, file_id text, file_name text);
+create table form_file (form_kind text, form_no int, file_name text);
 create table design_form_element (form_kind text, page_type int, element_type text, element_id text, title text);
 create table design_flow_phase (form_kind text, version text, phase_id text);

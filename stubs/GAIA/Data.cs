@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Data.Common;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
@@ -54,8 +53,7 @@ namespace BenQGuru.GAIA.Queries
 {
     public enum SortType
     {
-        Ascending,
-        Descending
+        Ascending
     }
 
     public class SortFields
@@ -63,11 +61,9 @@ namespace BenQGuru.GAIA.Queries
         public SortFields(string property, SortType sortType)
         {
             Property = property;
-            SortType = sortType;
         }
 
         public string Property { get; private set; }
-        public SortType SortType { get; private set; }
     }
 }
 
@@ -139,13 +135,7 @@ namespace BenQGuru.GAIA.Infrastructure
     {
         public static DateTime? ToNullableDateTime(this object value)
         {
-            if (value == null || value == DBNull.Value)
-            {
-                return null;
-            }
-            DateTime result;
-            return value is DateTime ? (DateTime)value
-                : DateTime.TryParse(value.ToString(), out result) ? result : (DateTime?)null;
+            return value == null || value == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(value);
         }
 
         public static int ToInt32(this object value)
@@ -183,14 +173,12 @@ namespace BenQGuru.GAIA.Infrastructure
     {
         public string ResolveTableName(Type entityType)
         {
-            var table = entityType.GetCustomAttribute<TableAttribute>();
-            return table != null ? table.Name : entityType.Name;
+            return entityType.GetCustomAttribute<TableAttribute>().Name;
         }
 
         public string ResolveColumnName(MemberInfo member)
         {
-            var column = member.GetCustomAttribute<ColumnAttribute>();
-            return column != null ? column.Name : member.Name;
+            return member.GetCustomAttribute<ColumnAttribute>().Name;
         }
     }
 
@@ -239,16 +227,10 @@ namespace BenQGuru.GAIA.Infrastructure
             if (binary != null && binary.NodeType == ExpressionType.Equal)
             {
                 MemberExpression column = EntityMember(binary.Left);
-                Expression value = binary.Right;
-                if (column == null)
-                {
-                    column = EntityMember(binary.Right);
-                    value = binary.Left;
-                }
                 if (column != null)
                 {
                     string columnName = "[" + _resolver.ResolveColumnName(column.Member) + "]";
-                    object captured = Expression.Lambda(value).Compile().DynamicInvoke();
+                    object captured = Expression.Lambda(binary.Right).Compile().DynamicInvoke();
                     if (captured == null)
                     {
                         return columnName + " IS NULL";
@@ -290,8 +272,7 @@ namespace BenQGuru.GAIA.Infrastructure
             string sql = "select * from " + Table() + Where(predicate, out var clause);
             if (sortFields != null)
             {
-                sql += " order by [" + ColumnName(typeof(T).GetProperty(sortFields.Property)) + "]"
-                       + (sortFields.SortType == SortType.Descending ? " desc" : "");
+                sql += " order by [" + ColumnName(typeof(T).GetProperty(sortFields.Property)) + "]";
             }
             var result = new List<T>();
             Database db = DatabaseFactory.CreateDatabase(databaseKey);

@@ -28,7 +28,6 @@ namespace BenQGuru.GAIA.BPM.DevelopmentHelp.Model
 {
     public class FileUploadModel
     {
-        public string FileId { get; set; }
         public string FileName { get; set; }
     }
 
@@ -46,7 +45,7 @@ namespace BenQGuru.GAIA.BPM.DevelopmentHelp.Utility
         public static ICollection<FileUploadModel> GetUploadFiles(string formKind, int formNo)
         {
             return HostData.Query("select * from form_file where form_kind = @p0 and form_no = @p1", formKind, formNo)
-                .Rows.Cast<DataRow>().Select(r => new FileUploadModel { FileId = r["file_id"].ToString(), FileName = r["file_name"].ToString() })
+                .Rows.Cast<DataRow>().Select(r => new FileUploadModel { FileName = r["file_name"].ToString() })
                 .ToList();
         }
     }
@@ -130,17 +129,17 @@ namespace BenQGuru.GAIA.BPM.FormFoundation
     {
         public static ICollection<string> GetReadOnlyFieldList(FormBaseParameter parameter)
         {
-            return Elements(parameter, "READONLY").Select(r => r["element_id"].ToString()).ToList();
+            return ElementIds(parameter, "READONLY");
         }
 
         public static ICollection<string> GetDisplayFieldList(FormBaseParameter parameter)
         {
-            return Elements(parameter, "DISPLAY").Select(r => r["element_id"].ToString()).ToList();
+            return ElementIds(parameter, "DISPLAY");
         }
 
         public static ICollection<string> GetSumElementSettingList(FormBaseParameter parameter)
         {
-            return Elements(parameter, "SUM").Select(r => r["element_id"].ToString()).ToList();
+            return ElementIds(parameter, "SUM");
         }
 
         public static ICollection<DesignPickerVersionModel> GetGeneralPickerElementSettingList(FormBaseParameter parameter)
@@ -151,7 +150,12 @@ namespace BenQGuru.GAIA.BPM.FormFoundation
 
         public static ICollection<string> GetTableACLModelList(FormBaseParameter parameter)
         {
-            return Elements(parameter, "ACL").Select(r => r["element_id"].ToString()).ToList();
+            return ElementIds(parameter, "ACL");
+        }
+
+        private static ICollection<string> ElementIds(FormBaseParameter parameter, string elementType)
+        {
+            return Elements(parameter, elementType).Select(r => r["element_id"].ToString()).ToList();
         }
 
         private static IEnumerable<DataRow> Elements(FormBaseParameter parameter, string elementType)

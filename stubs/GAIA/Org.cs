@@ -94,7 +94,6 @@ namespace BenQGuru.GAIA.Kernel.Model
 {
     public class UserModel
     {
-        public string UserId { get; set; }
         public UserType UserType { get; set; }
         public string ScopeId { get; set; }
     }
@@ -114,7 +113,6 @@ namespace BenQGuru.GAIA.Kernel.Services
             DataRow row = table.Rows[0];
             return new UserModel
             {
-                UserId = userId,
                 UserType = (UserType)Enum.Parse(typeof(UserType), row["user_type"].ToString()),
                 ScopeId = row["scope_id"] as string
             };

@@ -38,9 +38,9 @@ namespace Porform1Host
         {
             var words = args.ToList();
             int userAt = words.IndexOf("--user");
+            BPMUser.LogonEmployeeID = userAt >= 0 ? words[userAt + 1] : null;
             if (userAt >= 0)
             {
-                BPMUser.LogonEmployeeID = words[userAt + 1];
                 words.RemoveRange(userAt, 2);
             }
             string appData = Path.Combine(HttpRuntime.AppDomainAppPath, "App_Data");

@@ -98,8 +98,8 @@ namespace PORFORM1.Tests
             TestDatabase.Execute("insert into om_user (user_id, user_type, scope_id) values ('V1', 'Customer', 'S-V1')");
 
             Assert.StartsWith("HTTP 401", Site.Run("--user", "E001", "GET", "/Porform1/Approve?" + Form1));
-            Assert.StartsWith("HTTP 401", Site.Run("--user", "V1", "GET", "/Porform1/Trace?" + Form1));
             Assert.StartsWith("HTTP 401", Site.Run("GET", "/Porform1/Trace?" + Form1));
+            Assert.StartsWith("HTTP 401", Site.Run("--user", "V1", "GET", "/Porform1/Trace?" + Form1));
         }
 
         [Fact]

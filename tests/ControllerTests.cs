@@ -1,6 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Benq.Flower.Form.PORFORM1.V1.BLL;
+using Benq.Flower.Form.PORFORM1.V1.Common;
 using Benq.Flower.Form.PORFORM1.V1.Repository;
 using Xunit;
 
@@ -42,6 +45,17 @@ namespace PORFORM1.Tests
             Assert.Contains("name=\"Article_Title\" type=\"text\" value=\"Title\"", page);
             Assert.Contains("name=\"Author\" readonly=\"readonly\" type=\"text\" value=\"Ann\"", page);
             Assert.Contains("<li>Column_Id: Column,80;默认,120</li>", page);
+        }
+
+        [Fact]
+        public void Apply_RuntimeResourcesLoadAgainAfterStart()
+        {
+            Type manager = typeof(LocalResHelper).Assembly.GetType("Benq.Flower.Form.PORFORM1.V1.Common.RuntimeResourceManager");
+
+            manager.GetMethod("Load").Invoke(Activator.CreateInstance(manager, true), null);
+
+            var resource = (Dictionary<string, Dictionary<string, string>>)manager.GetProperty("Resource").GetValue(null);
+            Assert.Equal("Column", resource["en-US"]["PICKER_COLUMN"]);
         }
 
         [Fact]

@@ -33,6 +33,11 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             _connectionString = connectionString;
         }
 
+        public DbConnection CreateConnection()
+        {
+            return new SqliteConnection(_connectionString);
+        }
+
         public DbCommand GetSqlStringCommand(string query)
         {
             return new SqliteCommand(query);

@@ -161,7 +161,7 @@ namespace Benq.Flower.Form.PORFORM1.V1.BLL
             {
                 return null;
             }
-            return runtimeResourceModel.ResourceKey;
+            return null != runtimeResourceModel ? runtimeResourceModel.ResourceKey : null;
         }
 		
     }

@@ -270,11 +270,11 @@ namespace Benq.Flower.Form.PORFORM1.V1.Entity
             if (columns.Contains("changed_on", StringComparer.OrdinalIgnoreCase))
                 _changedOn = row["changed_on"].ToNullableDateTime();
 
-            Resource_Key = row["resource_Key"].ToString();
+            _resource_Key = row["resource_Key"].ToString();
 
-            Culture_Code = row["culture_Code"].ToString();
+            _culture_Code = row["culture_Code"].ToString();
 
-            Resource_Value = row["resource_Value"].ToString();
+            _resource_Value = row["resource_Value"].ToString();
 
         }
 

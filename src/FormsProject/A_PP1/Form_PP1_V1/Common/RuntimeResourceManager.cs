@@ -24,7 +24,6 @@ namespace Benq.Flower.Form.PORFORM1.V1.Common
 
         public void Refresh()
         {
-            _resourceRuntime.Clear();
             LoadFromFile();
         }
 
@@ -40,6 +39,8 @@ namespace Benq.Flower.Form.PORFORM1.V1.Common
             listLocale.Add("zh-CN");
             listLocale.Add("en-US");
             listLocale.Add("zh-TW");
+            //新建资源表, 读完后整个替换: 重复载入不会重复加入语系, 读取中的请求也看不到清空了一半的资源
+            Dictionary<string, Dictionary<string, string>> resourceRuntime = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
             foreach (string locale in listLocale)
             {
                 string filePath = Path.Combine(baseDir, "Views", "BPM", "Forms", "PORFORM1", "V1", "Res", "Localize." + locale + ".xml");
@@ -48,9 +49,10 @@ namespace Benq.Flower.Form.PORFORM1.V1.Common
                 if (File.Exists(filePath))
                 {
                     dicResource = new ResHelper.XmlResourceReader(filePath).GetResourceDict();
-                    _resourceRuntime.Add(locale, dicResource);
+                    resourceRuntime.Add(locale, dicResource);
                 }
             }
+            _resourceRuntime = resourceRuntime;
         }
     }
 }

@@ -77,6 +77,7 @@ namespace Benq.Flower.Form.PORFORM1.V1.Entity
 			PropertyDirty.Add("Url", false);
 			PropertyDirty.Add("Publisher_Name", false);
 			PropertyDirty.Add("Stricky_Days", false);
+			PropertyDirty.Add("Tags", false);
 			PropertyDirty.Add("Push_Weixin_Status", false);
         }
 
@@ -912,28 +913,28 @@ namespace Benq.Flower.Form.PORFORM1.V1.Entity
             {
                 _changedOn = row["changed_on"].ToNullableDateTime();
             }
-			Portal_Id = row["portal_Id"].ToString();
-			Portal_Name = row["portal_Name"].ToString();
-			Column_Id = row["column_Id"].ToString();
-			Column_Name = row["column_Name"].ToString();
-			Column_Tab_Id = row["column_Tab_Id"].ToString();
-			Column_Tab_Name = row["column_Tab_Name"].ToString();
-			Article_Id = row["article_Id"].ToString();
-			Article_Title = row["article_Title"].ToString();
-			Author = row["author"].ToString();
-			Begin_On = row["begin_On"].ToNullableDateTime();
-			End_On = row["end_On"].ToNullableDateTime();
-			Title_Langid = row["title_Langid"].ToString();
+			_portal_Id = row["portal_Id"].ToString();
+			_portal_Name = row["portal_Name"].ToString();
+			_column_Id = row["column_Id"].ToString();
+			_column_Name = row["column_Name"].ToString();
+			_column_Tab_Id = row["column_Tab_Id"].ToString();
+			_column_Tab_Name = row["column_Tab_Name"].ToString();
+			_article_Id = row["article_Id"].ToString();
+			_article_Title = row["article_Title"].ToString();
+			_author = row["author"].ToString();
+			_begin_On = row["begin_On"].ToNullableDateTime();
+			_end_On = row["end_On"].ToNullableDateTime();
+			_title_Langid = row["title_Langid"].ToString();
 			_serial_No = row["Serial_No"].ToInt32();
-			Summary = row["summary"].ToString();
-			Summary_Langid = row["summary_Langid"].ToString();
-			Summary_File_Id = row["summary_File_Id"].ToString();
-			Attach_Group_Id = row["attach_Group_Id"].ToString();
+			_summary = row["summary"].ToString();
+			_summary_Langid = row["summary_Langid"].ToString();
+			_summary_File_Id = row["summary_File_Id"].ToString();
+			_attach_Group_Id = row["attach_Group_Id"].ToString();
 			_contents_Type = row["Contents_Type"].ToInt32();
-			Url = row["url"].ToString();
-			Publisher_Name = row["publisher_Name"].ToString();
+			_url = row["url"].ToString();
+			_publisher_Name = row["publisher_Name"].ToString();
 			_stricky_Days = row["Stricky_Days"].ToInt32();
-			Tags = row["tags"].ToString();
+			_tags = row["tags"].ToString();
             if (strColumConents.Contains("push_Weixin_Status", StringComparer.OrdinalIgnoreCase))
             {
                 _push_Weixin_Status = Convert.ToInt32(row["push_Weixin_Status"]);
@@ -969,8 +970,8 @@ namespace Benq.Flower.Form.PORFORM1.V1.Entity
 			this._article_Id = !dr["article_Id"].Equals(DBNull.Value) ? _article_Id = dr["article_Id"].ToString():null;
 			this._article_Title = !dr["article_Title"].Equals(DBNull.Value) ? _article_Title = dr["article_Title"].ToString():null;
 			this._author = !dr["author"].Equals(DBNull.Value) ? _author = dr["author"].ToString():null;
-			Begin_On = dr["begin_On"].ToNullableDateTime();
-			End_On = dr["end_On"].ToNullableDateTime();
+			_begin_On = dr["begin_On"].ToNullableDateTime();
+			_end_On = dr["end_On"].ToNullableDateTime();
 			this._title_Langid = !dr["title_Langid"].Equals(DBNull.Value) ? _title_Langid = dr["title_Langid"].ToString():null;
 			this._serial_No = dr["Serial_No"].ToInt32();
 			this._summary = !dr["summary"].Equals(DBNull.Value) ? _summary = dr["summary"].ToString():null;

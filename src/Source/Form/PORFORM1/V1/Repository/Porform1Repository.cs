@@ -30,24 +30,32 @@ namespace Benq.Flower.Form.PORFORM1.V1.Repository
 	        string insertSql = @"insert into [porform1_app] ([form_no],[approver_id],[sequence_no],[approver_role]) values(@p_form_no,@p_approver_id,@p_sequence_no,@p_approver_role)";
 	        var db = DatabaseFactory.CreateDatabase(databaseKey);
 
-	        var deleteCmd = db.GetSqlStringCommand("delete from [porform1_app] where form_no=@p_form_no");
-	        db.AddInParameter(deleteCmd, "@p_form_no", DbType.Int32, formNo);
- 
-	        db.ExecuteNonQuery(deleteCmd);
+	        //先删后插在同一事务中: 任何一笔插入失败, 原有的批准者都不会被删掉
+	        using (DbConnection connection = db.CreateConnection())
+	        {
+	            connection.Open();
+	            DbTransaction trans = connection.BeginTransaction();
 
-	        var insertCmd = db.GetSqlStringCommand(insertSql);
-	        db.AddInParameter(insertCmd, "@p_form_no", DbType.Int32, formNo);
-	        db.AddInParameter(insertCmd, "@p_sequence_no", DbType.Int32);
-	        db.AddInParameter(insertCmd, "@p_approver_id", DbType.String);
-            db.AddInParameter(insertCmd, "@p_approver_role", DbType.String);
+	            var deleteCmd = db.GetSqlStringCommand("delete from [porform1_app] where form_no=@p_form_no");
+	            db.AddInParameter(deleteCmd, "@p_form_no", DbType.Int32, formNo);
+ 
+	            db.ExecuteNonQuery(deleteCmd, trans);
+
+	            var insertCmd = db.GetSqlStringCommand(insertSql);
+	            db.AddInParameter(insertCmd, "@p_form_no", DbType.Int32, formNo);
+	            db.AddInParameter(insertCmd, "@p_sequence_no", DbType.Int32);
+	            db.AddInParameter(insertCmd, "@p_approver_id", DbType.String);
+                db.AddInParameter(insertCmd, "@p_approver_role", DbType.String);
 	        
-	            foreach (var approver in list)
-	            {
-	                insertCmd.Parameters[1].Value = approver.SequenceNo;
-	                insertCmd.Parameters[2].Value = approver.ApproverId;
-	                insertCmd.Parameters[3].Value = approver.ApproverRole;
-                    db.ExecuteNonQuery(insertCmd);
-	            }
+	                foreach (var approver in list)
+	                {
+	                    insertCmd.Parameters[1].Value = approver.SequenceNo;
+	                    insertCmd.Parameters[2].Value = approver.ApproverId;
+	                    insertCmd.Parameters[3].Value = approver.ApproverRole;
+                        db.ExecuteNonQuery(insertCmd, trans);
+	                }
+	            trans.Commit();
+	        }
 
 	        return true;
 	       

@@ -187,8 +187,8 @@ namespace Benq.Flower.Form.PORFORM1.V1.BLL
                 {
                     string[] arr = str.Split(',');
                     if (arr.Length == 3)
-                        title += LocalResHelper.LocalizeRuntime(arr[0].ToString(), arr[1].ToUpper()) + "," +
-                                 arr[2].ToString() + ";";
+                        title += LocalResHelper.LocalizeRuntime(arr[0], arr[1].ToUpper()) + "," +
+                                 arr[2] + ";";
                 }
                 picker.Title = title.TrimEnd(';');
             }

@@ -63,7 +63,7 @@ namespace Benq.Flower.Form.PORFORM1.V1.Common
 
             if (types != null && types.Count() > 0)
             {
-                objType = types.FirstOrDefault() as Type;
+                objType = types.FirstOrDefault();
             }
             else
             {

@@ -13,7 +13,6 @@ namespace Benq.Flower.Form.PORFORM1.V1.Common
 
         static RuntimeResourceManager()
         {  
-            _resourceRuntime = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
             LoadFromFile();
         }
 
@@ -45,11 +44,9 @@ namespace Benq.Flower.Form.PORFORM1.V1.Common
             {
                 string filePath = Path.Combine(baseDir, "Views", "BPM", "Forms", "PORFORM1", "V1", "Res", "Localize." + locale + ".xml");
 
-                Dictionary<string, string> dicResource = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                 if (File.Exists(filePath))
                 {
-                    dicResource = new ResHelper.XmlResourceReader(filePath).GetResourceDict();
-                    resourceRuntime.Add(locale, dicResource);
+                    resourceRuntime.Add(locale, new ResHelper.XmlResourceReader(filePath).GetResourceDict());
                 }
             }
             _resourceRuntime = resourceRuntime;

@@ -17,8 +17,6 @@ namespace Benq.Flower.Form.PORFORM1.V1.Model
 		{
 			if (entity != null)
 			{
-				var sys = BPMUser.Current.CultureCode;
-				
 				FormNo = entity.FormNo ;
 				ItemNo = entity.ItemNo ;
 				Resource_Key = entity.Resource_Key ;

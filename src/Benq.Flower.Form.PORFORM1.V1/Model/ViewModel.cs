@@ -50,7 +50,6 @@ namespace Benq.Flower.Form.PORFORM1.V1.Model
         {
             if (null != entity)
             {
-                var cultureCode = BPMUser.Current.CultureCode;
                 Portal_Id = entity.Portal_Id;
                 Portal_Name = entity.Portal_Name;
                 Column_Id = entity.Column_Id;

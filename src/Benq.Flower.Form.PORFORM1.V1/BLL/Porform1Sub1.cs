@@ -62,26 +62,23 @@ namespace Benq.Flower.Form.PORFORM1.V1.BLL
         /// <summary>
         ///     实现查询
         /// </summary>
-        /// <param name="articleId">物料</param>
+        /// <param name="articleId">文章ID</param>
         /// <param name="formNo">动型表单号</param>
         /// <returns>list</returns>
         public virtual ICollection<Sub1ViewModel> Query(string articleId, int formNo)
         {
-            ICollection<Porform1Sub1Entity> objProduct = Repository.Query(
+            ICollection<Porform1Sub1Entity> entities = Repository.Query(
                 p => ((p.Resource_Key == articleId)
                      && (p.FormNo == formNo)),
                 new SortFields("ItemNo", SortType.Ascending));
-            ICollection<Sub1ViewModel> piList = objProduct.Select(p => new Sub1ViewModel(p)).ToList();
-            return piList;
+            return entities.Select(p => new Sub1ViewModel(p)).ToList();
         }
         /// <summary>
         ///     依照实体更新
         /// </summary>
         public bool Modify(Porform1Sub1Entity entity)
         {
-            bool isSuccess = false;
-            isSuccess = Repository.UpdateSmartly(entity);
-            return isSuccess;
+            return Repository.UpdateSmartly(entity);
         }
 
         /// <summary>

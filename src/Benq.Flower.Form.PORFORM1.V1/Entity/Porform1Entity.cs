@@ -895,21 +895,21 @@ namespace Benq.Flower.Form.PORFORM1.V1.Entity
 
         public override void Init(System.Data.DataRow row)
         {
-            string[] strColumConents = GetColumns(row);
+            string[] columns = GetColumns(row);
             State = EntityState.Unchanged;
-            if (strColumConents.Contains("form_no", StringComparer.OrdinalIgnoreCase))
+            if (columns.Contains("form_no", StringComparer.OrdinalIgnoreCase))
             {
                 this._formNo =  row["form_no"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(row["form_no"]);
             }
-            if (strColumConents.Contains("form_applicant", StringComparer.OrdinalIgnoreCase))
+            if (columns.Contains("form_applicant", StringComparer.OrdinalIgnoreCase))
             {
                 this._formApplicant = (!row["form_applicant"].Equals(DBNull.Value))? _formApplicant = row["form_applicant"].ToString():null;
             }
-            if (strColumConents.Contains("created_on", StringComparer.OrdinalIgnoreCase))
+            if (columns.Contains("created_on", StringComparer.OrdinalIgnoreCase))
             {
                 _createdOn = row["created_on"].ToNullableDateTime();
             }
-            if (strColumConents.Contains("changed_on", StringComparer.OrdinalIgnoreCase))
+            if (columns.Contains("changed_on", StringComparer.OrdinalIgnoreCase))
             {
                 _changedOn = row["changed_on"].ToNullableDateTime();
             }
@@ -935,7 +935,7 @@ namespace Benq.Flower.Form.PORFORM1.V1.Entity
 			_publisher_Name = row["publisher_Name"].ToString();
 			_stricky_Days = row["Stricky_Days"].ToInt32();
 			_tags = row["tags"].ToString();
-            if (strColumConents.Contains("push_Weixin_Status", StringComparer.OrdinalIgnoreCase))
+            if (columns.Contains("push_Weixin_Status", StringComparer.OrdinalIgnoreCase))
             {
                 _push_Weixin_Status = Convert.ToInt32(row["push_Weixin_Status"]);
             }
@@ -943,21 +943,21 @@ namespace Benq.Flower.Form.PORFORM1.V1.Entity
 
         public override void Init(IDataReader dr)
         {
-            string[] strColumConents = GetColumns(dr);
+            string[] columns = GetColumns(dr);
             State = EntityState.Unchanged;
-            if (strColumConents.Contains("form_no", StringComparer.OrdinalIgnoreCase))
+            if (columns.Contains("form_no", StringComparer.OrdinalIgnoreCase))
             {
                 this._formNo = dr["form_no"].Equals(DBNull.Value) ? 0 : Convert.ToInt32(dr["form_no"]);
             }
-            if (strColumConents.Contains("form_applicant", StringComparer.OrdinalIgnoreCase))
+            if (columns.Contains("form_applicant", StringComparer.OrdinalIgnoreCase))
             {
                 this._formApplicant = !dr["form_applicant"].Equals(DBNull.Value)? _formApplicant = dr["form_applicant"].ToString():null;
             }
-            if (strColumConents.Contains("created_on", StringComparer.OrdinalIgnoreCase))
+            if (columns.Contains("created_on", StringComparer.OrdinalIgnoreCase))
             {
                 _createdOn = dr["created_on"].ToNullableDateTime();
             }
-            if (strColumConents.Contains("changed_on", StringComparer.OrdinalIgnoreCase))
+            if (columns.Contains("changed_on", StringComparer.OrdinalIgnoreCase))
             {
                 _changedOn = dr["changed_on"].ToNullableDateTime();
             }
@@ -983,7 +983,7 @@ namespace Benq.Flower.Form.PORFORM1.V1.Entity
 			this._publisher_Name = !dr["publisher_Name"].Equals(DBNull.Value) ? _publisher_Name = dr["publisher_Name"].ToString():null;
 			this._stricky_Days = dr["Stricky_Days"].ToInt32();
 			this._tags = !dr["tags"].Equals(DBNull.Value) ? _tags = dr["tags"].ToString():null;
-            if (strColumConents.Contains("push_Weixin_Status", StringComparer.OrdinalIgnoreCase))
+            if (columns.Contains("push_Weixin_Status", StringComparer.OrdinalIgnoreCase))
             {
                 _push_Weixin_Status = Convert.ToInt32(dr["push_Weixin_Status"]);
             }

@@ -43,7 +43,7 @@ namespace Benq.Flower.Form.PORFORM1.V1.Entity
         }
 
         /// <summary>
-        /// 主键魔体
+        /// 主键表单号
         /// </summary>
 
         [DataMember] [Column(Name = "form_no")]
